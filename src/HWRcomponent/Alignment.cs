@@ -1,0 +1,22 @@
+using System.Diagnostics.CodeAnalysis;
+using UnityEngine;
+
+namespace HWRcomponent
+{
+    /// <summary>
+    /// Corner and middle anchors; None means no alignment.
+    /// </summary>
+    public enum Alignment
+    {
+        None,
+
+        LeftTop,
+        RightTop,
+
+        LeftBot,
+        RightBot,
+
+        MiddleTop,
+        MiddleBot,
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+using System.Diagnostics.CodeAnalysis;
+using Prime31;
+
+/// <summary>
+/// Stores a hit's index, its distance and a name.
+/// </summary>
+internal struct casthit
+{
+    public int index;
+	public float distance;
+	public string name;
+}
