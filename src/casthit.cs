@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Diagnostics.CodeAnalysis;
-using Prime31;
 
 /// <summary>
 /// Stores a hit's index, its distance and a name.

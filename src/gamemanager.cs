@@ -204,11 +204,11 @@ public class gamemanager : MonoBehaviour {
 		}
 
 
-		// For example, 75.4 seconds shows as "1:15"; the seconds are not zero-padded, so 65
-		// seconds shows as "1:5".
+		// For example, 75.4 seconds shows as "1:15"; the seconds are floored like the minutes and
+		// shown as two digits, so 65 seconds shows as "1:05".
 		int minutes=Mathf.FloorToInt( timer/ 60F);
 		float seconds= timer % 60;
-		timerText.text = minutes + ":" + Mathf.RoundToInt(seconds);
+		timerText.text = minutes + ":" + Mathf.FloorToInt(seconds).ToString("00");
 
 
 		Remain = totaleagle - Killed;

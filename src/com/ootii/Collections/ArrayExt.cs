@@ -53,8 +53,8 @@ namespace com.ootii.Collections
         /// </summary>
         public static bool Contains<T>(this T[] rArray, T rValue)
         {
-            // Calls Equals on each item, so a null item in the array throws.
-            return Array.Exists(rArray, item => item.Equals(rValue));
+            // Compares with object.Equals, so null items and a null value compare without throwing.
+            return Array.Exists(rArray, item => object.Equals(item, rValue));
         }
  
     }
