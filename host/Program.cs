@@ -8,8 +8,8 @@ using UnityEngine.UI;
 
 public static class Program
 {
-	public const float Step = 1f / 32;
-	public static MonoBehaviour manager;
+	const float Step = 1f / 32;
+	static MonoBehaviour manager;
 	static GameObject[] panels;
 
 	public static void Main()
