@@ -190,12 +190,10 @@ namespace UnityEngine
 
 		public static void SetInt(string key, int value)
 		{
-			if (GetInt(key) != value)
+			if (store.GetValueOrDefault(key) != value)
 				Console.WriteLine("PlayerPrefs " + key + " = " + value);
 			store[key] = value;
 		}
-
-		public static int GetInt(string key) => store.GetValueOrDefault(key);
 	}
 
 	public static class Resources

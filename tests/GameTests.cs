@@ -26,6 +26,19 @@ public class GameTests
 		Program.Run(button);
 	}
 
+	/// <summary>
+	/// Runs the commands and returns what they printed.
+	/// </summary>
+	static string Output(params string[] commands)
+	{
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		foreach (string command in commands)
+			Program.Run(command);
+		Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+		return output.ToString();
+	}
+
 	[Fact]
 	public void LoadingOpensTheMenuAfterTwoSeconds()
 	{
@@ -56,13 +69,9 @@ public class GameTests
 	public void RateusAndMoregameOpenTheStore()
 	{
 		Menu();
-		StringWriter output = new StringWriter();
-		Console.SetOut(output);
-		Program.Run("rateus");
-		Program.Run("moregame");
-		Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
-		Assert.Contains("open https://play.google.com/store/apps/details?id=com.example.game", output.ToString());
-		Assert.Contains("open https://play.google.com/store/apps/developer?id=Example+Studio", output.ToString());
+		string output = Output("rateus", "moregame");
+		Assert.Contains("open https://play.google.com/store/apps/details?id=com.example.game", output);
+		Assert.Contains("open https://play.google.com/store/apps/developer?id=Example+Studio", output);
 	}
 
 	[Fact]
@@ -104,9 +113,8 @@ public class GameTests
 	{
 		Level("level1B");
 		gamemanager.totaleagle = 0;
-		Program.Run("wait 0.9");
+		Assert.Contains("PlayerPrefs level2 = 1", Output("wait 0.9"));
 		Assert.Contains("GamePlay: gamepanel", Program.State());
-		Assert.Equal(1, PlayerPrefs.GetInt("level2"));
 		Program.Run("wait 0.2");
 		Assert.Contains("GamePlay: levelcompletepanel", Program.State());
 	}
