@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// Nine regions of the screen in a three-by-three grid.
 /// </summary>

@@ -1,6 +1,3 @@
-using UnityEngine;
-using System.Diagnostics.CodeAnalysis;
-
 /// <summary>
 /// Stores a hit's index, its distance and a name.
 /// </summary>

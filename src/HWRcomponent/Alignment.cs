@@ -1,6 +1,3 @@
-using System.Diagnostics.CodeAnalysis;
-using UnityEngine;
-
 namespace HWRcomponent
 {
     /// <summary>
